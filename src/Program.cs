@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+
+namespace AntlrHelp
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            // Load the files in the program's directory
+            string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+
+            List<string> Wrongs = new List<string>();
+            // Do the things
+            try
+            {
+                foreach (string file in Directory.GetFiles(path))
+                {
+                    // EndsWith here is culture-sensitive and case-sensitive, so ".BTRHELP" files
+                    // are skipped.
+                    if (file.EndsWith(".btrhelp"))
+                    {
+                        Wrongs.Add(file);
+                    }
+                }
+            }
+            catch (Exception err)
+            {
+                Console.WriteLine(err.Message);
+            }
+
+            // Also reached when listing the directory failed, since the catch above leaves the
+            // list empty.
+            if (Wrongs.Count == 0)
+            {
+                Console.WriteLine("No files to load master :(");
+                Console.ReadKey();
+                return;
+            }
+
+            Console.WriteLine("Has loaded the files, ready to go master");
+            Console.ReadKey();
+            Console.Clear();
+
+            foreach(string s in Wrongs)
+            {
+                StreamReader sr = new StreamReader(s);
+
+                // Replace strips every ".btrhelp" in the full path, not just the ending, so a
+                // folder name containing it changes the output location.
+                StreamWriter sw = new StreamWriter(s.Replace(".btrhelp", ""));
+
+                string tmp;
+                int x = 1;
+                while ((tmp = sr.ReadLine()) != null)
+                {
+                    // Odd-numbered lines (first, third, ...) pass through unchanged; even ones
+                    // lose leading whitespace and get quoted, e.g. `  say "hi"` becomes `"say
+                    // 'hi'"`.
+                    var outStr = x % 2 == 0
+                        ? "\"" + tmp.TrimStart().Replace('"', '\'') + "\""
+                        : tmp;
+                    sw.WriteLine(outStr);
+                    x++;
+                } //do the thing
+                sw.Flush();
+                sw.Close();
+            }
+
+            Console.WriteLine("Here you go master :)");
+            Console.ReadKey();
+        }
+    }
+}
