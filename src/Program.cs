@@ -49,9 +49,8 @@ namespace AntlrHelp
             {
                 StreamReader sr = new StreamReader(s);
 
-                // Replace strips every ".btrhelp" in the full path, not just the ending, so a
-                // folder name containing it changes the output location.
-                StreamWriter sw = new StreamWriter(s.Replace(".btrhelp", ""));
+                // Drop only the ".btrhelp" ending, so folder names holding it stay as they are.
+                StreamWriter sw = new StreamWriter(Path.ChangeExtension(s, null));
 
                 string tmp;
                 int x = 1;

@@ -23,7 +23,7 @@ public class ProgramTests
     [Fact]
     public void ConvertsEachFileBesideItself()
     {
-        string dir = Directory.CreateTempSubdirectory("convert").FullName;
+        string dir = Directory.CreateTempSubdirectory("in.btrhelp").FullName;
         File.WriteAllText(Path.Combine(dir, "a.btrhelp"), "rule: x\n \t say \"hi\" now\n  odd \"kept\"\nend\n");
         File.WriteAllText(Path.Combine(dir, "b.btrhelp"), "first\n\t\"q\"\n");
 
