@@ -67,6 +67,7 @@ namespace AntlrHelp
                 } //do the thing
                 sw.Flush();
                 sw.Close();
+                sr.Close();
             }
 
             Console.WriteLine("Here you go master :)");
