@@ -13,7 +13,7 @@ namespace AntlrHelp
             // Load the files in the program's directory
             string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-            List<string> Wrongs = new List<string>();
+            List<string> helpFiles = new List<string>();
             // Do the things
             try
             {
@@ -23,7 +23,7 @@ namespace AntlrHelp
                     // are skipped.
                     if (file.EndsWith(".btrhelp"))
                     {
-                        Wrongs.Add(file);
+                        helpFiles.Add(file);
                     }
                 }
             }
@@ -34,7 +34,7 @@ namespace AntlrHelp
 
             // Also reached when listing the directory failed, since the catch above leaves the
             // list empty.
-            if (Wrongs.Count == 0)
+            if (helpFiles.Count == 0)
             {
                 Console.WriteLine("No files to load master :(");
                 Console.ReadKey();
@@ -45,7 +45,7 @@ namespace AntlrHelp
             Console.ReadKey();
             Console.Clear();
 
-            foreach(string s in Wrongs)
+            foreach(string s in helpFiles)
             {
                 StreamReader sr = new StreamReader(s);
 
