@@ -52,18 +52,18 @@ namespace AntlrHelp
                 // Drop only the ".btrhelp" ending, so folder names holding it stay as they are.
                 StreamWriter sw = new StreamWriter(Path.ChangeExtension(s, null));
 
-                string tmp;
-                int x = 1;
-                while ((tmp = sr.ReadLine()) != null)
+                string line;
+                int lineNumber = 1;
+                while ((line = sr.ReadLine()) != null)
                 {
                     // Odd-numbered lines (first, third, ...) pass through unchanged; even ones
                     // lose leading whitespace and get quoted, e.g. `  say "hi"` becomes `"say
                     // 'hi'"`.
-                    var outStr = x % 2 == 0
-                        ? "\"" + tmp.TrimStart().Replace('"', '\'') + "\""
-                        : tmp;
+                    var outStr = lineNumber % 2 == 0
+                        ? "\"" + line.TrimStart().Replace('"', '\'') + "\""
+                        : line;
                     sw.WriteLine(outStr);
-                    x++;
+                    lineNumber++;
                 } //do the thing
                 sw.Flush();
                 sw.Close();
